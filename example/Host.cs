@@ -14,6 +14,7 @@ public class Host
     {
         Scenes.Register();
         Engine.Start(scene);
+        Engine.Frame();
     }
 
     public void Run(string line)
@@ -83,7 +84,13 @@ public class Host
                 break;
         }
         if (words[0] != "wait")
+        {
+            // A scene that the frame loaded gets its first frame before the player can act in it.
+            var scene = Engine.SceneName;
             Engine.Frame();
+            if (Engine.SceneName != scene)
+                Engine.Frame();
+        }
         Say("[" + Engine.SceneName + "] buttons: " + string.Join(", ", Engine.Objects
                 .Where(o => o.activeInHierarchy && o.GetComponent<Button>() != null)
                 .Select(o => o.name + " \"" + o.GetComponentInChildren<Text>()?.text + "\""))
