@@ -26,6 +26,8 @@ public class surnudstseen : MonoBehaviour
             PlayerPrefs.SetInt("kaspulkees", 0);
             PlayerPrefs.SetInt("lukkonpeal", 0);
             PlayerPrefs.SetInt("tuledpolevad", 0);
+            ontrigger.kaspulkees = true;
+            ontrigger.lukkonpeal = true;
             manglabi.gameObject.SetActive(true);
             // Update runs every frame while the day is 4; this flag keeps the ending coroutine
             // from starting more than once.

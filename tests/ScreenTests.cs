@@ -114,6 +114,22 @@ public class ScreenTests : GameTest
     }
 
     [Fact]
+    public void GameOverPutsTheStickAndTheLockBackForTheNextGame()
+    {
+        Start("mang");
+        Run("enter maincamera haamer", "click haameractive", "stay maincamera takistus", "click haamrigatoo", "click asimaha",
+            "enter maincamera voti", "click haameractive", "stay maincamera valisuks", "click lukkmaha");
+        ontrigger.mitmespaev = 4;
+        Start("surnud");
+        Run("wait 5.1", "click mangu", "wait 0.3", "click mangu", "click lahedmangu", "click easy", "wait 5.1");
+        Assert.Equal("mang", Engine.SceneName);
+        Assert.True(ontrigger.kaspulkees);
+        Assert.True(Find("pulk").GetComponent<Rigidbody>().isKinematic);
+        Run("enter maincamera voti", "click haameractive", "stay maincamera valisuks");
+        Assert.True(Shown("lukkmaha"));
+    }
+
+    [Fact]
     public void WinScreenReturnsToTheStartScreen()
     {
         Start("voitnud");
