@@ -58,7 +58,7 @@ public class BearTests : GameTest
         Run("enter karu Player");
         Assert.Equal(4f, enemychase.kuhulahed);
         Assert.Equal(At("Player"), Find("karu").GetComponent<NavMeshAgent>().destination);
-        Run("move Player -10 5.5 -15.5");
+        Run("move Player 0 5.5 -15.5");
         Assert.NotEqual(4f, enemychase.kuhulahed);
         Run("move Player 10 8.5 -20", "enter karu Player");
         Assert.NotEqual(4f, enemychase.kuhulahed);

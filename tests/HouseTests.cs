@@ -35,23 +35,27 @@ public class HouseTests : GameTest
                 spots[item].Add(At(item).ToString());
             pairs.Add(At("voti") + " " + At("haamer"));
         }
+        // The scene holds the items at the origin until the spawner places them.
         Assert.All(spots.Values, s => Assert.Equal(10, s.Count));
+        Assert.All(spots.Values, s => Assert.DoesNotContain(new Vector3(0, 0, 0).ToString(), s));
         Assert.True(pairs.Count > 10);
     }
 
     [Fact]
-    public void PickingUpTheFlashlightHoldsItLitAndCarriesIt()
+    public void PickingUpAnItemHoldsItAndCarriesItAndOnlyTheFlashlightLights()
     {
         Start("mang");
-        Run("enter maincamera taskulamp");
-        Assert.True(Shown("haameractive"));
-        Run("click haameractive");
-        Assert.Equal(At("taskukatte"), At("taskulamp"));
-        Assert.True(Shown("taskulambilight"));
-        Assert.True(Shown("asimaha"));
-        Assert.False(Shown("haameractive"));
-        Run("move Player 10 5.5 -16");
-        Assert.Equal(At("taskukatte"), At("taskulamp"));
+        foreach (var (item, holdPoint) in new[] { ("voti", "votikatte"), ("haamer", "kuhuliigub"), ("taskulamp", "taskukatte") })
+        {
+            Run("enter maincamera " + item);
+            Assert.True(Shown("haameractive"));
+            Run("click haameractive", "move Player 10 5.5 -16");
+            Assert.Equal(At(holdPoint), At(item));
+            Assert.Equal(item == "taskulamp", Shown("taskulambilight"));
+            Assert.True(Shown("asimaha"));
+            Assert.False(Shown("haameractive"));
+            Run("click asimaha", "move Player 6.5 5.5 -15.5");
+        }
     }
 
     [Fact]
@@ -63,7 +67,6 @@ public class HouseTests : GameTest
         var hammer = At("haamer");
         Run("move Player 10 5.5 -16");
         Assert.Equal(hammer, At("haamer"));
-        Assert.Equal(At("votikatte"), At("voti"));
     }
 
     [Fact]
