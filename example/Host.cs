@@ -14,6 +14,7 @@ public class Host
     {
         Scenes.Register();
         Engine.Start(scene);
+        // The scene is shown, after its first frame, before the player can act in it.
         Engine.Frame();
     }
 

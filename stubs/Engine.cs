@@ -45,6 +45,8 @@ namespace UnityEngine
         {
             frames = 0;
             pendingScene = null;
+            saidThisFrame.Clear();
+            saidLastFrame.Clear();
             Load(scene);
         }
 
