@@ -28,7 +28,6 @@ namespace UnityEngine
 
         internal IEnumerable<Component> Components => components;
         public GameObject gameObject => this;
-        public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value) => active = value;
 
