@@ -38,7 +38,8 @@ public class Host
         {
             case "wait":
                 var seconds = words.Length > 1 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var s) ? s : 0;
-                for (var i = 0; i < Math.Round(seconds / Engine.FrameTime); i++)
+                var frames = Math.Round(seconds / Engine.FrameTime);
+                for (var i = 0; i < frames; i++)
                     Engine.Frame();
                 break;
             case "click":
