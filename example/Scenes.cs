@@ -14,18 +14,18 @@ public static class Scenes
 
     public static void Register()
     {
-        Engine.Register(First, () => Fill(Add<mave>(new GameObject("mave"))));
+        Engine.Register(First, Only<mave>);
         Engine.Register("avascene", Avascene);
-        Engine.Register("opetustseen", () => Fill(Add<opsetus>(new GameObject("opsetus"))));
-        Engine.Register("difficultyscene", () => Fill(Add<hardscene>(new GameObject("hardscene"))));
-        Engine.Register("surnud", () => Fill(Add<surnudstseen>(new GameObject("surnudstseen"))));
+        Engine.Register("opetustseen", Only<opsetus>);
+        Engine.Register("difficultyscene", Only<hardscene>);
+        Engine.Register("surnud", Only<surnudstseen>);
         Engine.Register("mang", Mang);
-        Engine.Register("voitnud", () => Fill(Add<voidustseen>(new GameObject("voidustseen"))));
+        Engine.Register("voitnud", Only<voidustseen>);
     }
 
     static void Avascene()
     {
-        Fill(Add<avastseen>(new GameObject("avastseen")));
+        Only<avastseen>();
         var keys = Add<keyboard>(new GameObject("keyboard"));
         keys.lol = Add<InputField>(new GameObject("lol"));
         keys.placeholder = Add<Text>(Place("placeholder", 0, 0, 0, keys.lol.gameObject));
@@ -105,6 +105,9 @@ public static class Scenes
     }
 
     static T Add<T>(GameObject on) where T : Component => on.AddComponent<T>();
+
+    /// <summary>A scene part that is one script on an object of its name, its fields filled.</summary>
+    static void Only<T>() where T : MonoBehaviour => Fill(Add<T>(new GameObject(typeof(T).Name)));
 
     static GameObject Place(string name, float x, float y, float z, GameObject parent = null)
     {
