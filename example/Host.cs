@@ -37,7 +37,7 @@ public class Host
         switch (words[0])
         {
             case "wait":
-                var seconds = words.Length > 1 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var s) ? s : 0;
+                var seconds = words.Length > 1 ? Number(words[1]) : 0;
                 var frames = Math.Round(seconds / Engine.FrameTime);
                 for (var i = 0; i < frames; i++)
                     Engine.Frame();
@@ -73,7 +73,7 @@ public class Host
                 target.SendMessage(message, other);
                 break;
             case "move":
-                var xyz = words.Skip(2).Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out var v) ? v : float.NaN).ToArray();
+                var xyz = words.Skip(2).Select(Number).ToArray();
                 if (xyz.Length != 3 || xyz.Any(float.IsNaN))
                 {
                     Say("move NAME X Y Z");
@@ -102,4 +102,7 @@ public class Host
     }
 
     static void Say(string line) => Engine.Output.WriteLine(line);
+
+    /// <summary>The number written, or NaN.</summary>
+    static float Number(string word) => float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out var v) ? v : float.NaN;
 }
