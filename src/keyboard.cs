@@ -21,9 +21,12 @@ public class keyboard : MonoBehaviour
             PlayerPrefs.SetString("sensitivity", "125");
         }
 
-        // Runs every frame, so the saved sensitivity always mirrors the input text, even when
-        // empty.
-        PlayerPrefs.SetString("sensitivity", sensitivity.text);
+        // Runs every frame, so the saved sensitivity mirrors the input text; an empty field keeps
+        // the value saved before.
+        if (sensitivity.text != "")
+        {
+            PlayerPrefs.SetString("sensitivity", sensitivity.text);
+        }
 
     }
 

@@ -53,15 +53,18 @@ public class ScreenTests : GameTest
     }
 
     [Fact]
-    public void SensitivityShowsTheDefaultAndSavesWhatIsTypedEvenEmpty()
+    public void SensitivityShowsTheSavedValueAndSavesWhatIsTyped()
     {
         Start("avascene");
+        Run("wait 0.1");
         Assert.Equal("125", Find("placeholder").GetComponent<Text>().text);
         Run("type lol 200");
         Assert.False(Shown("placeholder"));
         Assert.Equal("200", PlayerPrefs.GetString("sensitivity"));
         Run("type lol");
-        Assert.Equal("", PlayerPrefs.GetString("sensitivity", "unsaved"));
+        Start("avascene");
+        Run("wait 0.1");
+        Assert.Equal("200", Find("placeholder").GetComponent<Text>().text);
     }
 
     [Fact]
