@@ -62,7 +62,7 @@ public class spawner : MonoBehaviour
         }
         if (votmekoht == 10)
         {
-            pohivoti.gameObject.transform.position = new Vector3(-12.751f, 8.450f, 19.390f);
+            pohivoti.gameObject.transform.position = new Vector3(12.751f, 8.450f, -19.390f);
         }
         // The hammer index is drawn separately, so its spot does not depend on the key's.
         if (haamrikoht == 1)

@@ -32,7 +32,12 @@ public class HouseTests : GameTest
         {
             Start("mang");
             foreach (var item in spots.Keys)
+            {
                 spots[item].Add(At(item).ToString());
+                // Every spot lies inside the house.
+                Assert.InRange(At(item).x, 5f, 27f);
+                Assert.InRange(At(item).z, -26f, -14f);
+            }
             pairs.Add(At("voti") + " " + At("haamer"));
         }
         // The scene holds the items at the origin until the spawner places them.
