@@ -14,7 +14,11 @@ public class surnudstseen : MonoBehaviour
     {
         var x = Enhance.IsInterstitialReady("default");
         manglabi.gameObject.SetActive(false);
-        StartCoroutine(surnuds());
+        // On day 4 the ending in Update loads the start screen, not the next day.
+        if (ontrigger.mitmespaev != 4)
+        {
+            StartCoroutine(surnuds());
+        }
     }
 
     // Update is called once per frame
