@@ -265,12 +265,11 @@ public class ontrigger : MonoBehaviour
             roostesuks3avab();
             karu3 = 0f;
         }
-        // The same toggle for door 4; this branch clears karu3, so karu4 stays 1 until the door-4
-        // animation branch in Update sets it back to 0.
+        // The same toggle for door 4.
         if (karu4 == 1f)
         {
             roostesuks4avab();
-            karu3 = 0f;
+            karu4 = 0f;
         }
 
         if (pohimangija.gameObject.transform.position == new Vector3(-57.77f,181.38f,264.3f))
@@ -372,9 +371,8 @@ public class ontrigger : MonoBehaviour
         // stops the turning and flips the open flag.
         if (roostesuks4 == 1f)
         {
-            // When karu4 is 1 and the door is closed, this branch and the next one both run in the
-            // same frame, turning the lid down and then up, so the two rotations cancel for that
-            // frame.
+            // The bear's toggle above has already cleared karu4, so only the next branch turns the
+            // lid.
             if (karu4 == 1f && !roostesuks4lahti)
             {
                 roostesuks4kaas.gameObject.transform.RotateAround(roostesuks4keerleb.gameObject.transform.position,Vector3.down,50f*Time.deltaTime);
