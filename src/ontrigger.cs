@@ -340,12 +340,12 @@ public class ontrigger : MonoBehaviour
         
         // While no animation is running, the door-3 lid is snapped to fixed open or closed poses,
         // which removes drift from the frame-rate-based rotation.
-        if (roostesuks3 == 0f && roostesuks3lahti == true)
+        if (roostesuks3opens == 0f && roostesuks3lahti == true)
         {
             roostesuks3kaas.gameObject.transform.rotation = Quaternion.Euler(180f,86.13f,-90f);
             roostesuks3kaas.gameObject.transform.position = new Vector3(16.06843f, 8.827f, -23.434f);
         }
-        if (roostesuks3 == 0f && roostesuks3lahti == false)
+        if (roostesuks3opens == 0f && roostesuks3lahti == false)
         {
             roostesuks3kaas.gameObject.transform.position = new Vector3(15.602f,8.827f,-23.9f);
             roostesuks3kaas.gameObject.transform.rotation = Quaternion.Euler(180f,0f,-90f);
