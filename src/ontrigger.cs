@@ -468,7 +468,7 @@ public class ontrigger : MonoBehaviour
             SceneManager.LoadScene("voitnud");
         }
 
-        if (other.gameObject.name == "valisuks" && asikatte == 1f)
+        if (other.gameObject.name == "valisuks" && asikatte == 1f && onkaes)
         {
             lukkmaha.gameObject.SetActive(true);
         }
@@ -500,7 +500,7 @@ public class ontrigger : MonoBehaviour
             }
         }
 
-        if (other.gameObject.name == "takistus" && asikatte == 3f)
+        if (other.gameObject.name == "takistus" && asikatte == 3f && onkaes)
         {
             haamrigatoo.gameObject.SetActive(true);
         }

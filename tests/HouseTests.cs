@@ -161,6 +161,8 @@ public class HouseTests : GameTest
         Start("mang");
         Run("stay maincamera takistus");
         Assert.False(Shown("haamrigatoo"));
+        Run("enter maincamera haamer", "stay maincamera takistus");
+        Assert.False(Shown("haamrigatoo"));
         Run("enter maincamera haamer", "click haameractive", "stay maincamera takistus", "click haamrigatoo");
         Assert.Contains("sound haamerkopsib plays", output.ToString());
         Assert.False(Find("pulk").GetComponent<Rigidbody>().isKinematic);
@@ -175,6 +177,8 @@ public class HouseTests : GameTest
     {
         Start("mang");
         Run("stay maincamera valisuks");
+        Assert.False(Shown("lukkmaha"));
+        Run("enter maincamera voti", "stay maincamera valisuks");
         Assert.False(Shown("lukkmaha"));
         Run("enter maincamera voti", "click haameractive", "stay maincamera valisuks", "click lukkmaha");
         Assert.Contains("sound ukslahtilukk plays", output.ToString());
