@@ -368,7 +368,7 @@ public class ontrigger : MonoBehaviour
         
         // While roostesuks4 is 1 the lid turns 50 degrees per second every frame, and a coroutine
         // is started every frame; the first to finish after 1.7 s sets roostesuks4 to 0, which
-        // stops the turning and flips the open flag.
+        // stops the turning and flips the open flag, and the later ones then do nothing.
         if (roostesuks4 == 1f)
         {
             // The bear's toggle above has already cleared karu4, so only the next branch turns the
@@ -682,6 +682,10 @@ public class ontrigger : MonoBehaviour
     {
         roostesuk3openas.gameObject.SetActive(false);
         yield return new WaitForSeconds(1.7f);
+        if (roostesuks3lahti)
+        {
+            yield break;
+        }
         roostesuks3lahti = true;
         roostesuks3opens = 0f;
     }
@@ -689,6 +693,10 @@ public class ontrigger : MonoBehaviour
     {
         roostesuk3openas.gameObject.SetActive(false);
         yield return new WaitForSeconds(1.7f);
+        if (!roostesuks3lahti)
+        {
+            yield break;
+        }
         roostesuks3lahti = false;
         roostesuks3opens = 0f;
     }
@@ -707,6 +715,10 @@ public class ontrigger : MonoBehaviour
     {
         roostesuks4openas.gameObject.SetActive(false);
         yield return new WaitForSeconds(1.7f);
+        if (roostesuks4lahti)
+        {
+            yield break;
+        }
         roostesuks4 = 0f;
         roostesuks4lahti = true;
     }
@@ -714,6 +726,10 @@ public class ontrigger : MonoBehaviour
     {
         roostesuks4openas.gameObject.SetActive(false);
         yield return new WaitForSeconds(1.7f);
+        if (!roostesuks4lahti)
+        {
+            yield break;
+        }
         roostesuks4 = 0f;
         roostesuks4lahti = false;
     }

@@ -124,8 +124,16 @@ public class HouseTests : GameTest
         Run("click " + button, "wait 1.8");
         Assert.NotEqual(closed, At(lid));
         Assert.Equal("close", Label(button));
+        var open = At(lid);
         Run("wait 1.8", "stay maincamera " + door, "click " + button, "wait 1.8");
         Assert.Equal("open", Label(button));
+        Assert.Equal(closed, At(lid));
+        // Pressed again as soon as a swing ends, the lid still swings the whole way.
+        Run("stay maincamera " + door, "click " + button, "wait 1");
+        Assert.NotEqual(closed, At(lid));
+        Run("wait 0.8", "stay maincamera " + door, "click " + button, "wait 1");
+        Assert.NotEqual(open, At(lid));
+        Run("wait 0.8");
         Assert.Equal(closed, At(lid));
     }
 
