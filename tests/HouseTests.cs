@@ -33,10 +33,11 @@ public class HouseTests : GameTest
             Start("mang");
             foreach (var item in spots.Keys)
             {
-                spots[item].Add(At(item).ToString());
+                var spot = At(item);
+                spots[item].Add(spot.ToString());
                 // Every spot lies inside the house.
-                Assert.InRange(At(item).x, 5f, 27f);
-                Assert.InRange(At(item).z, -26f, -14f);
+                Assert.InRange(spot.x, 5f, 27f);
+                Assert.InRange(spot.z, -26f, -14f);
             }
             pairs.Add(At("voti") + " " + At("haamer"));
         }
