@@ -14,7 +14,7 @@ public class avastseen : MonoBehaviour
     {
         hardscene.midavajutab = 0;
 
-        bool x = Enhance.IsInterstitialReady();
+        Enhance.IsInterstitialReady();
 
         mangu.onClick.AddListener(mangus);
         mangu.GetComponentInChildren<Text>().text = "START";

@@ -12,7 +12,7 @@ public class surnudstseen : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        var x = Enhance.IsInterstitialReady("default");
+        Enhance.IsInterstitialReady("default");
         manglabi.gameObject.SetActive(false);
         // On day 4 the ending in Update loads the start screen, not the next day.
         if (ontrigger.mitmespaev != 4)
