@@ -377,7 +377,7 @@ public class ontrigger : MonoBehaviour
             {
                 roostesuks4kaas.gameObject.transform.RotateAround(roostesuks4keerleb.gameObject.transform.position,Vector3.down,50f*Time.deltaTime);
                 roostesuks4openas.gameObject.SetActive(false);
-                StartCoroutine(roostesuk4());
+                StartCoroutine(roostesuks4avaneb());
                 karu4 = 0f;
 
             }
@@ -386,7 +386,7 @@ public class ontrigger : MonoBehaviour
             {
                 roostesuks4kaas.gameObject.transform.RotateAround(roostesuks4keerleb.gameObject.transform.position,Vector3.up,50f*Time.deltaTime);
                 roostesuks4openas.gameObject.SetActive(false);
-                StartCoroutine(roostesuk4());
+                StartCoroutine(roostesuks4avaneb());
 
             }
 
@@ -394,7 +394,7 @@ public class ontrigger : MonoBehaviour
             {
                 roostesuks4kaas.gameObject.transform.RotateAround(roostesuks4keerleb.gameObject.transform.position,Vector3.down,50f*Time.deltaTime);
                 roostesuks4openas.gameObject.SetActive(false);
-                StartCoroutine(roostesuk41());
+                StartCoroutine(roostesuks4sulgub());
             }
         }
 
@@ -406,7 +406,7 @@ public class ontrigger : MonoBehaviour
             if (!roostesuks3lahti)
             {
                 roostesuks3kaas.gameObject.transform.RotateAround(roostesuks3keerleb.gameObject.transform.position,Vector3.up,50f*Time.deltaTime);
-                StartCoroutine(roostesuks3openaas());
+                StartCoroutine(roostesuks3avaneb());
                 roostesuk3openas.gameObject.SetActive(false);
                 
             }
@@ -414,7 +414,7 @@ public class ontrigger : MonoBehaviour
             if (roostesuks3lahti)
             {
                 roostesuks3kaas.gameObject.transform.RotateAround(roostesuks3keerleb.gameObject.transform.position,Vector3.down,50f*Time.deltaTime);
-                StartCoroutine(roostesuks3openaaas());
+                StartCoroutine(roostesuks3sulgub());
                 roostesuk3openas.gameObject.SetActive(false);
             }
         }
@@ -678,7 +678,7 @@ public class ontrigger : MonoBehaviour
         kookike = 0;
     }
 
-    IEnumerator roostesuks3openaas()
+    IEnumerator roostesuks3avaneb()
     {
         roostesuk3openas.gameObject.SetActive(false);
         yield return new WaitForSeconds(1.7f);
@@ -689,7 +689,7 @@ public class ontrigger : MonoBehaviour
         roostesuks3lahti = true;
         roostesuks3opens = 0f;
     }
-    IEnumerator roostesuks3openaaas()
+    IEnumerator roostesuks3sulgub()
     {
         roostesuk3openas.gameObject.SetActive(false);
         yield return new WaitForSeconds(1.7f);
@@ -711,7 +711,7 @@ public class ontrigger : MonoBehaviour
         roostesuks4 = 1f;
         roostesuks4openas.gameObject.SetActive(false);
     }
-    IEnumerator roostesuk4()
+    IEnumerator roostesuks4avaneb()
     {
         roostesuks4openas.gameObject.SetActive(false);
         yield return new WaitForSeconds(1.7f);
@@ -722,7 +722,7 @@ public class ontrigger : MonoBehaviour
         roostesuks4 = 0f;
         roostesuks4lahti = true;
     }
-    IEnumerator roostesuk41()
+    IEnumerator roostesuks4sulgub()
     {
         roostesuks4openas.gameObject.SetActive(false);
         yield return new WaitForSeconds(1.7f);
