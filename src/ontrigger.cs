@@ -425,13 +425,13 @@ public class ontrigger : MonoBehaviour
         {
             koogiuks.gameObject.transform.RotateAround(koogiukskeerleb.gameObject.transform.position,Vector3.up,50f*Time.deltaTime);
             kookonkeerelnud = 1;
-            StartCoroutine(kookiusk());
+            StartCoroutine(koogiukspeatub());
         }
         
         if (mikrokeerlebs == 1)
         {
             mirkokaas.transform.RotateAround(mikrokeerleb.transform.position,Vector3.up,50f*Time.deltaTime);
-            StartCoroutine(mikrokas());
+            StartCoroutine(mikropeatub());
         }
 
         // While in the chest, the player is held at a fixed pose with a kinematic body; kastisees
@@ -659,7 +659,7 @@ public class ontrigger : MonoBehaviour
         mikrolahti.gameObject.SetActive(false);
     }
 
-    IEnumerator mikrokas()
+    IEnumerator mikropeatub()
     {
         yield return new WaitForSeconds(1.8f);
         mikrokeerlebs = 0;
@@ -672,7 +672,7 @@ public class ontrigger : MonoBehaviour
         kookike = 1;
     }
 
-    IEnumerator kookiusk()
+    IEnumerator koogiukspeatub()
     {
         yield return new WaitForSeconds(1.7f);
         kookike = 0;
