@@ -144,20 +144,20 @@ public class ontrigger : MonoBehaviour
         haamrigatoo.gameObject.SetActive(false);
         haamrigatoo.onClick.AddListener(haamrigateed);
         voodialtvalja.gameObject.SetActive(false);
-        voodialtvalja.onClick.AddListener(voodiall);
+        voodialtvalja.onClick.AddListener(voodialtvaljas);
         taskulambilight.gameObject.SetActive(false);
         voodialla.gameObject.SetActive(false);
         voodialla.onClick.AddListener(voodiallas);
         tuledkustu.gameObject.SetActive(false);
-        tuledkustu.onClick.AddListener(tuledpolevad);
+        tuledkustu.onClick.AddListener(tuledkustus);
         asimaha.gameObject.SetActive(false);
         roostesuk3openas.gameObject.SetActive(false);
         roostesuk3openas.onClick.AddListener(roostesuks3avab);
         mikrolahti.onClick.AddListener(mikrolaine);
         lukkmaha.gameObject.SetActive(false);
-        lukkmaha.onClick.AddListener(lukkpeal);
+        lukkmaha.onClick.AddListener(lukkmahas);
         kastistvalja.gameObject.SetActive(false);
-        kastistvalja.onClick.AddListener(kastisees);
+        kastistvalja.onClick.AddListener(kastistvaljas);
         kapistvalja.gameObject.SetActive(false);
         kappi.gameObject.SetActive(false);
         
@@ -165,7 +165,7 @@ public class ontrigger : MonoBehaviour
         roosteskastopen.gameObject.SetActive(false);
         
         haameractive.gameObject.SetActive(false);
-        haameractive.onClick.AddListener(haameraktiivseks);
+        haameractive.onClick.AddListener(votabkatte);
         mikrolahti.gameObject.SetActive(false);
         koogikapplahti.gameObject.SetActive(false);
         koogikapplahti.onClick.AddListener(kookika);
@@ -434,8 +434,8 @@ public class ontrigger : MonoBehaviour
             StartCoroutine(mikropeatub());
         }
 
-        // While in the chest, the player is held at a fixed pose with a kinematic body; kastisees
-        // ends this by setting roosteskastis to 0.
+        // While in the chest, the player is held at a fixed pose with a kinematic body;
+        // kastistvaljas ends this by setting roosteskastis to 0.
         if (roosteskastis == 1)
         {
             kastistvalja.gameObject.SetActive(true);
@@ -596,7 +596,7 @@ public class ontrigger : MonoBehaviour
     /// Leaves the chest: the player is placed beside it, the camera is levelled and physics is
     /// restored.
     /// </summary>
-    void kastisees()
+    void kastistvaljas()
     {
         peidab = false;
         roosteskastis = 3;
@@ -613,7 +613,7 @@ public class ontrigger : MonoBehaviour
     /// then sets it. The item is made kinematic and a trigger, then moved to its hold point and
     /// reparented under this object's parent.
     /// </summary>
-    void haameraktiivseks()
+    void votabkatte()
     {
 
         if (asikatte == 3f && !onkaes)
@@ -787,7 +787,7 @@ public class ontrigger : MonoBehaviour
     /// Switching the lights off is one of the escape conditions. It hides the tagged "kood" object
     /// and turns the ambient sky colour black.
     /// </summary>
-    void tuledpolevad()
+    void tuledkustus()
     {
         tuledpolevads = false;
         koodpeal.gameObject.SetActive(false);
@@ -834,7 +834,7 @@ public class ontrigger : MonoBehaviour
     /// Leaves the bed recorded in kumbvoodi and restores physics. kumbvoodi is cleared so the bed
     /// trigger must select a bed again.
     /// </summary>
-    void voodiall()
+    void voodialtvaljas()
     {
         if (kumbvoodi == 1f)
         {
@@ -873,7 +873,7 @@ public class ontrigger : MonoBehaviour
     /// Opening the lock sets lukkonpeal to false, one of the three escape conditions. The button is
     /// moved far off-screen, and Update also hides it.
     /// </summary>
-    void lukkpeal()
+    void lukkmahas()
     {
         ukslahtilukk.Play();
         lukkonpeal= false;
