@@ -197,7 +197,7 @@ public class ontrigger : MonoBehaviour
             pohimangija.gameObject.transform.position = new Vector3(sureb.gameObject.transform.position.x,sureb.gameObject.transform.position.y,sureb.gameObject.transform.position.z);
             pohimangija.gameObject.transform.LookAt(karukoht.gameObject.transform.position);
             loob.SetTrigger("loob");
-            StartCoroutine(kohesurub());
+            StartCoroutine(kohesureb());
         }
         // Above height 8 in this part of the map, a chase state of 4 is replaced with a random
         // value; Random.Range with int bounds 1 and 3 gives only 1 or 2.
@@ -985,7 +985,7 @@ public class ontrigger : MonoBehaviour
     /// <summary>
     /// Waits 2 s so the jumpscare can play before the loss scene loads.
     /// </summary>
-    IEnumerator kohesurub()
+    IEnumerator kohesureb()
     {
         yield return new WaitForSeconds(2f);
         SceneManager.LoadScene("surnud");

@@ -8,7 +8,7 @@ public class voidustseen : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        StartCoroutine(lolo());
+        StartCoroutine(lahebalgusse());
     }
 
     // Update is called once per frame
@@ -19,7 +19,7 @@ public class voidustseen : MonoBehaviour
     /// <summary>
     /// Holds this screen four seconds, then replaces all loaded scenes with avascene.
     /// </summary>
-    IEnumerator lolo()
+    IEnumerator lahebalgusse()
     {
         yield return new WaitForSeconds(4);
         SceneManager.LoadScene("avascene", LoadSceneMode.Single);
