@@ -194,7 +194,7 @@ public class ontrigger : MonoBehaviour
             karu.GetComponent<NavMeshAgent>().enabled = false;
             karu.GetComponentInChildren<enemychase>().enabled = false;
             karu.gameObject.transform.position += new Vector3(0f, 0f, 0f);
-            pohimangija.gameObject.transform.position = new Vector3(sureb.gameObject.transform.position.x,sureb.gameObject.transform.position.y,sureb.gameObject.transform.position.z);
+            pohimangija.gameObject.transform.position = sureb.gameObject.transform.position;
             pohimangija.gameObject.transform.LookAt(karukoht.gameObject.transform.position);
             loob.SetTrigger("loob");
             StartCoroutine(kohesureb());
@@ -620,7 +620,7 @@ public class ontrigger : MonoBehaviour
         {
             haamercollider.isTrigger = true;
             haamerbody.isKinematic = true;
-            haamer.gameObject.transform.position = new Vector3(kuhuliigub.gameObject.transform.position.x,kuhuliigub.gameObject.transform.position.y,kuhuliigub.gameObject.transform.position.z);
+            haamer.gameObject.transform.position = kuhuliigub.gameObject.transform.position;
             onkaes = true;
             haamer.gameObject.transform.SetParent(transform.parent);
             haamer.gameObject.transform.rotation = kuhuliigub.gameObject.transform.rotation;
@@ -632,7 +632,7 @@ public class ontrigger : MonoBehaviour
             votibody.isKinematic = true;
             voticollider.isTrigger = true;
             onkaes = true;
-            pohivoti.gameObject.transform.position = new Vector3(votikatte.gameObject.transform.position.x,votikatte.gameObject.transform.position.y,votikatte.gameObject.transform.position.z);
+            pohivoti.gameObject.transform.position = votikatte.gameObject.transform.position;
             pohivoti.transform.SetParent(transform.parent);
             pohivoti.gameObject.transform.rotation = votikatte.gameObject.transform.rotation;
             haameractive.gameObject.SetActive(false);
@@ -644,7 +644,7 @@ public class ontrigger : MonoBehaviour
             onkaes = true;
             taskulambilight.gameObject.SetActive(true);
             taskulambibody.isKinematic = true;
-            taskulamp.gameObject.transform.position = new Vector3(taskukatte.gameObject.transform.position.x,taskukatte.gameObject.transform.position.y,taskukatte.gameObject.transform.position.z);
+            taskulamp.gameObject.transform.position = taskukatte.gameObject.transform.position;
             taskulamp.gameObject.transform.SetParent(transform.parent);
             taskulamp.gameObject.transform.rotation = taskukatte.gameObject.transform.rotation;
 
